@@ -152,6 +152,31 @@ namespace MaintenanceViewer.Tests
     }
 
     [Fact]
+    public void Export_clicked_again_and_confirmed_stops_between_two_tests()
+    {
+      Ui.Run(() =>
+      {
+        using (MainWindow mainWindow = Ui.Start(Path.Combine(folder, "results.db")))
+        {
+          for (int i = 0; i < 40; i++)
+          {
+            long id = Seed(new DateTime(2026, 3, 5), eEvalClass.Good, eTestState.Complete, false);
+            Modules.DatabaseService.SetImageData(new[] { new Image { TestId = id, Data = new byte[1 << 20] } });
+          }
+          Ui.Find<Button>(mainWindow, "butSearch").PerformClick();
+          Button export = Ui.Find<Button>(mainWindow, "butBatchExport");
+          Ui.Click(export, DialogResult.Yes, folder);
+
+          Assert.Equal(new[] { "Really cancel?" }, Ui.Click(export, DialogResult.Yes));
+          Ui.WaitUntil(() => export.Text == "Export");
+
+          Assert.InRange(Directory.GetDirectories(folder).Length, 0, 39);
+          Assert.All(Directory.GetDirectories(folder), dir => Assert.True(File.Exists(Path.Combine(dir, Path.GetFileName(dir) + ".XML"))));
+        }
+      });
+    }
+
+    [Fact]
     public void Exported_and_deleted_tests_come_back_by_import()
     {
       Ui.Run(() =>

@@ -96,12 +96,12 @@ namespace IntactDataService
     }
 
     /// <summary>
-    /// Returns the stored test program with this script file, name and id, and stores it under a
-    /// new id where this database lacks it.
+    /// Returns the stored test program with this script file and name, the one with this id where
+    /// there are several, and stores it under a new id where this database lacks it.
     /// </summary>
     public TestProgram InitTestprogram(string scriptFile, string name, long id)
     {
-      TestProgram testProgram = Query("SELECT Id FROM TestPrograms WHERE ScriptFile = @p0 AND Name = @p1 AND Id = @p2",
+      TestProgram testProgram = Query("SELECT Id FROM TestPrograms WHERE ScriptFile = @p0 AND Name = @p1 ORDER BY Id = @p2 DESC, Id LIMIT 1",
         r => new TestProgram { Id = r.GetInt64(0), ScriptFile = scriptFile, Name = name }, scriptFile, name, id).SingleOrDefault();
       return testProgram ?? new TestProgram
       {
