@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -54,13 +55,21 @@ namespace MaintenanceViewer.Tests
         using (MainWindow mainWindow = Ui.Start(Path.Combine(folder, "results.db")))
         {
           DateTime from = new DateTime(2026, 3, 5, 10, 0, 0), to = new DateTime(2026, 3, 6, 12, 0, 0);
-          long atFrom = Seed(from, eEvalClass.Good, eTestState.Complete);
-          long atTo = Seed(to, eEvalClass.Bad, eTestState.Evaluated);
+          Seed(from, eEvalClass.Good, eTestState.Complete);
+          Seed(to, eEvalClass.Bad, eTestState.Evaluated);
           Seed(from.AddSeconds(-1), eEvalClass.Good, eTestState.Complete);
           Seed(to.AddSeconds(1), eEvalClass.Good, eTestState.Complete);
           Seed(from.AddHours(1), eEvalClass.Doubt, eTestState.Complete);
           Seed(from.AddHours(1), eEvalClass.Good, eTestState.Pending);
-          SetFilters(mainWindow, from, to, 0, 1);
+          Ui.Find<CheckBox>(mainWindow, "cbFromDate").Checked = true;
+          Ui.Find<DateTimePicker>(mainWindow, "dpFromDate").Value = from.Date;
+          Ui.Find<DateTimePicker>(mainWindow, "dpFromTime").Value = from;
+          Ui.Find<CheckBox>(mainWindow, "cbToDate").Checked = true;
+          Ui.Find<DateTimePicker>(mainWindow, "dpToDate").Value = to.Date;
+          Ui.Find<DateTimePicker>(mainWindow, "dpToTime").Value = to;
+          Ui.Find<CheckBox>(mainWindow, "cbEvaluation").Checked = true;
+          Ui.Find<ListBox>(mainWindow, "lbEvaluation").SetSelected(0, true);
+          Ui.Find<ListBox>(mainWindow, "lbEvaluation").SetSelected(1, true);
 
           Ui.Find<Button>(mainWindow, "butSearch").PerformClick();
 
@@ -244,19 +253,6 @@ namespace MaintenanceViewer.Tests
         string.Join(",", ImagesOf(id).Select(image => image.IsVideoImage + ":" + Convert.ToBase64String(image.Data))));
     }
 
-    private static void SetFilters(MainWindow mainWindow, DateTime from, DateTime to, params int[] evalClasses)
-    {
-      Ui.Find<CheckBox>(mainWindow, "cbFromDate").Checked = true;
-      Ui.Find<DateTimePicker>(mainWindow, "dpFromDate").Value = from.Date;
-      Ui.Find<DateTimePicker>(mainWindow, "dpFromTime").Value = from;
-      Ui.Find<CheckBox>(mainWindow, "cbToDate").Checked = true;
-      Ui.Find<DateTimePicker>(mainWindow, "dpToDate").Value = to.Date;
-      Ui.Find<DateTimePicker>(mainWindow, "dpToTime").Value = to;
-      Ui.Find<CheckBox>(mainWindow, "cbEvaluation").Checked = true;
-      foreach (int evalClass in evalClasses)
-        Ui.Find<ListBox>(mainWindow, "lbEvaluation").SetSelected(evalClass, true);
-    }
-
     /// <summary>
     /// Stores a test with a phase image, and a video image where asked.
     /// </summary>
@@ -280,7 +276,7 @@ namespace MaintenanceViewer.Tests
       return Modules.DatabaseService.SearchTestIdsExt2(-1, null, null, null, null, null).ToArray();
     }
 
-    private static System.Collections.Generic.List<Image> ImagesOf(long id)
+    private static List<Image> ImagesOf(long id)
     {
       Test test = new Test { Id = id };
       Modules.DatabaseService.LoadImages(test);

@@ -105,7 +105,7 @@ namespace IntactDataService
         r => new TestProgram { Id = r.GetInt64(0), ScriptFile = scriptFile, Name = name }, scriptFile, name, id).SingleOrDefault();
       return testProgram ?? new TestProgram
       {
-        Id = Execute("INSERT INTO TestPrograms (ScriptFile, Name) VALUES (@p0, @p1)", scriptFile, name),
+        Id = Insert("INSERT INTO TestPrograms (ScriptFile, Name) VALUES (@p0, @p1)", scriptFile, name),
         ScriptFile = scriptFile,
         Name = name
       };
@@ -119,7 +119,7 @@ namespace IntactDataService
     {
       object[] values = { test.TestProgram.Id, test.TestDate.Ticks, (int)test.EvalClass, (int)test.State, test.Id };
       if (test.Id == 0)
-        test.Id = Execute("INSERT INTO Tests (TestProgramId, TestDate, EvalClass, State) VALUES (@p0, @p1, @p2, @p3)", values);
+        test.Id = Insert("INSERT INTO Tests (TestProgramId, TestDate, EvalClass, State) VALUES (@p0, @p1, @p2, @p3)", values);
       else
         Execute("UPDATE Tests SET TestProgramId = @p0, TestDate = @p1, EvalClass = @p2, State = @p3 WHERE Id = @p4", values);
     }
@@ -155,20 +155,23 @@ namespace IntactDataService
     }
 
     /// <summary>
-    /// Runs the statements and returns the id of the last row inserted.
+    /// Runs the insert and returns the id of the row inserted.
     /// </summary>
-    private long Execute(string sql, params object[] values)
+    private long Insert(string sql, params object[] values)
     {
-      using (SqliteConnection connection = Open())
-        return Execute(connection, sql, values);
+      return Query(sql + "; SELECT last_insert_rowid()", r => r.GetInt64(0), values).Single();
     }
 
-    private static long Execute(SqliteConnection connection, string sql, params object[] values)
+    private void Execute(string sql, params object[] values)
+    {
+      using (SqliteConnection connection = Open())
+        Execute(connection, sql, values);
+    }
+
+    private static void Execute(SqliteConnection connection, string sql, params object[] values)
     {
       using (SqliteCommand command = Command(connection, sql, values))
         command.ExecuteNonQuery();
-      using (SqliteCommand command = Command(connection, "SELECT last_insert_rowid()"))
-        return (long)command.ExecuteScalar();
     }
 
     private void InTransaction(Action<SqliteConnection> work)
