@@ -381,6 +381,7 @@ namespace MaintenanceViewer
               this.RestoreButtonStates();
             }, CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
           }
+          fbd.Dispose();
         }
       }
       else
@@ -472,6 +473,7 @@ namespace MaintenanceViewer
             }, CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
           }
         }
+        fbd.Dispose();
       }
       else
       {
