@@ -158,35 +158,35 @@ namespace MaintenanceViewer
 
     void LanguageReader_LanguageChanged(object sender, EventArgs e)
     {
-      cbFromDate.Text = Modules.LanguageReader.ReadButtons("IDBUTFROMDATE").Label;
-      cbToDate.Text = Modules.LanguageReader.ReadButtons("IDBUTTODATE").Label;
-      cbEvaluation.Text = Modules.LanguageReader.ReadButtons("IDBUTEVALUATION").Label;
-      cbStates.Text = Modules.LanguageReader.ReadButtons("IDBUTSTATES").Label;
-      butSearch.Text = Modules.LanguageReader.ReadButtons("IDBUTSEARCH").Label;
-      butBatchDelete.Text = Modules.LanguageReader.ReadButtons("IDBUTBATCHDELETE").Label;
-      gbSearchResult.Text = Modules.LanguageReader.ReadLabels("IDLABELSEARCHRESULT").Label;
-      laNrSearchResults.Text = Modules.LanguageReader.ReadLabels("IDLABELNRSEARCHRESULTS").Label;
+      cbFromDate.Text = Modules.LanguageReader.ReadButtons(Constants.IDBUTFROMDATE).Label;
+      cbToDate.Text = Modules.LanguageReader.ReadButtons(Constants.IDBUTTODATE).Label;
+      cbEvaluation.Text = Modules.LanguageReader.ReadButtons(Constants.IDBUTEVALUATION).Label;
+      cbStates.Text = Modules.LanguageReader.ReadButtons(Constants.IDBUTSTATES).Label;
+      butSearch.Text = Modules.LanguageReader.ReadButtons(Constants.IDBUTSEARCH).Label;
+      butBatchDelete.Text = Modules.LanguageReader.ReadButtons(Constants.IDBUTBATCHDELETE).Label;
+      gbSearchResult.Text = Modules.LanguageReader.ReadLabels(Constants.IDLABELSEARCHRESULT).Label;
+      laNrSearchResults.Text = Modules.LanguageReader.ReadLabels(Constants.IDLABELNRSEARCHRESULTS).Label;
 
 
       // Lists are rebuilt on every language change because their items are the translated labels;
       // earlier selections are lost.
       lbEvaluation.Items.Clear();
-      this.LabelClassifyGood = Modules.LanguageReader.ReadLabels("IDCLASSIFYGOOD").Label;
-      this.LabelClassifyBad = Modules.LanguageReader.ReadLabels("IDCLASSIFYBAD").Label;
-      this.LabelClassifyDoubt = Modules.LanguageReader.ReadLabels("IDCLASSIFYDOUBT").Label;
-      this.LabelClassifyNone = Modules.LanguageReader.ReadLabels("IDUNEVALUATED").Label;
+      this.LabelClassifyGood = Modules.LanguageReader.ReadLabels(Constants.IDCLASSIFYGOOD).Label;
+      this.LabelClassifyBad = Modules.LanguageReader.ReadLabels(Constants.IDCLASSIFYBAD).Label;
+      this.LabelClassifyDoubt = Modules.LanguageReader.ReadLabels(Constants.IDCLASSIFYDOUBT).Label;
+      this.LabelClassifyNone = Modules.LanguageReader.ReadLabels(Constants.IDUNEVALUATED).Label;
       lbEvaluation.Items.Add(LabelClassifyGood);
       lbEvaluation.Items.Add(LabelClassifyBad);
       lbEvaluation.Items.Add(LabelClassifyDoubt);
       lbEvaluation.Items.Add(LabelClassifyNone);
 
       lbState.Items.Clear();
-      this.LabelStateIllegal = Modules.LanguageReader.ReadLabels("IDLABELSTATEILLEGAL").Label;
-      this.LabelStateCreated = Modules.LanguageReader.ReadLabels("IDLABELSTATECREATED").Label;
-      this.LabelStatePending = Modules.LanguageReader.ReadLabels("IDLABELSTATEPENDING").Label;
-      this.LabelStateIncomplete = Modules.LanguageReader.ReadLabels("IDLABELSTATEINCOMPLETE").Label;
-      this.LabelStateComplete = Modules.LanguageReader.ReadLabels("IDLABELSTATECOMPLETE").Label;
-      this.LabelStateEvaluated = Modules.LanguageReader.ReadLabels("IDLABELSTATEEVALUATED").Label;
+      this.LabelStateIllegal = Modules.LanguageReader.ReadLabels(Constants.IDLABELSTATEILLEGAL).Label;
+      this.LabelStateCreated = Modules.LanguageReader.ReadLabels(Constants.IDLABELSTATECREATED).Label;
+      this.LabelStatePending = Modules.LanguageReader.ReadLabels(Constants.IDLABELSTATEPENDING).Label;
+      this.LabelStateIncomplete = Modules.LanguageReader.ReadLabels(Constants.IDLABELSTATEINCOMPLETE).Label;
+      this.LabelStateComplete = Modules.LanguageReader.ReadLabels(Constants.IDLABELSTATECOMPLETE).Label;
+      this.LabelStateEvaluated = Modules.LanguageReader.ReadLabels(Constants.IDLABELSTATEEVALUATED).Label;
       lbState.Items.Add(LabelStateIllegal);
       lbState.Items.Add(LabelStateCreated);
       lbState.Items.Add(LabelStatePending);
@@ -198,19 +198,19 @@ namespace MaintenanceViewer
       lbState.SetSelected(lbState.Items.IndexOf(LabelStateComplete), true);
       lbState.SetSelected(lbState.Items.IndexOf(LabelStateEvaluated), true);
 
-      MessageDelete = Modules.LanguageReader.ReadMessages("IDMSGDELETEALLSEARCHRESULTS").Label;
-      MessageExport = Modules.LanguageReader.ReadMessages("IDMSGEXPORTSEARCHRESULTS").Label;
-      MessageExpDir = Modules.LanguageReader.ReadMessages("IDMSGSELECTEXPORTDIR").Label;
-      MessageReallyCancel = Modules.LanguageReader.ReadMessages("IDMSGREALLYCANCEL").Label;
+      MessageDelete = Modules.LanguageReader.ReadMessages(Constants.IDMSGDELETEALLSEARCHRESULTS).Label;
+      MessageExport = Modules.LanguageReader.ReadMessages(Constants.IDMSGEXPORTSEARCHRESULTS).Label;
+      MessageExpDir = Modules.LanguageReader.ReadMessages(Constants.IDMSGSELECTEXPORTDIR).Label;
+      MessageReallyCancel = Modules.LanguageReader.ReadMessages(Constants.IDMSGREALLYCANCEL).Label;
 
-      LabelExport = Modules.LanguageReader.ReadButtons("IDBUTBATCHEXPORT").Label;
-      LabelStopExport = Modules.LanguageReader.ReadButtons("IDBUTBATCHSTOPEXPORT").Label;
+      LabelExport = Modules.LanguageReader.ReadButtons(Constants.IDBUTBATCHEXPORT).Label;
+      LabelStopExport = Modules.LanguageReader.ReadButtons(Constants.IDBUTBATCHSTOPEXPORT).Label;
       butBatchExport.Text = LabelExport;
 
-      LabelImport = Modules.LanguageReader.ReadButtons("IDBUTBATCHIMPORT").Label;
-      LabelStopImport = Modules.LanguageReader.ReadButtons("IDBUTBATCHSTOPIMPORT").Label;
-      MessageImport = Modules.LanguageReader.ReadMessages("IDMSGIMPORT").Label;
-      MessageImpDir = Modules.LanguageReader.ReadMessages("IDMSGSELECTIMPORTDIR").Label;
+      LabelImport = Modules.LanguageReader.ReadButtons(Constants.IDBUTBATCHIMPORT).Label;
+      LabelStopImport = Modules.LanguageReader.ReadButtons(Constants.IDBUTBATCHSTOPIMPORT).Label;
+      MessageImport = Modules.LanguageReader.ReadMessages(Constants.IDMSGIMPORT).Label;
+      MessageImpDir = Modules.LanguageReader.ReadMessages(Constants.IDMSGSELECTIMPORTDIR).Label;
       butBatchImport.Text = LabelImport;
     }
 
