@@ -277,7 +277,7 @@ namespace MaintenanceViewer
     /// Snapshot of the four action buttons, replaced on each call; RestoreButtonStates depends on
     /// all four keys being present.
     /// </summary>
-    private void SafeButtonStates()
+    private void SaveButtonStates()
     {
       buttonStates.Clear();
 
@@ -322,7 +322,7 @@ namespace MaintenanceViewer
 
             // Button states are saved before disabling so the continuation can put back exactly
             // what was enabled.
-            this.SafeButtonStates();
+            this.SaveButtonStates();
             // The export button stays enabled because clicking it again is how the run is
             // cancelled.
             this.DisableOtherButtons(butBatchExport);
@@ -402,7 +402,7 @@ namespace MaintenanceViewer
         {
           if (MessageBox.Show(MessageImport, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
           {
-            this.SafeButtonStates();
+            this.SaveButtonStates();
             this.DisableOtherButtons(butBatchImport);
 
             string folderName = fbd.SelectedPath;
@@ -416,9 +416,9 @@ namespace MaintenanceViewer
               string currentId = "";
               try
               {
-                DirectoryInfo subFolder = new DirectoryInfo(folderName);
+                DirectoryInfo importFolder = new DirectoryInfo(folderName);
 
-                DirectoryInfo[] folderlist = subFolder.GetDirectories();
+                DirectoryInfo[] folderlist = importFolder.GetDirectories();
                 int i = 0;
                 int d = folderlist.Length;
 
