@@ -11,7 +11,6 @@ using IntactDataService.Common;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using Microsoft;
 
 namespace MaintenanceViewer
 {
@@ -335,8 +334,7 @@ namespace MaintenanceViewer
             this.SwitchingControl.DisableSwitch();
             // Progress<int> is created on the UI thread, so Report from the worker posts the bar
             // update back to that thread.
-            Progress<int> p = new Progress<int>(value => { progressBar.Value = value; });
-            IProgress<int> progress = p;
+            IProgress<int> progress = new Progress<int>(value => { progressBar.Value = value; });
             // The loop runs on a pool thread; IsWorkInProgress is the only stop signal, cleared by
             // a second click on the same button, so a cancel takes effect only between records,
             // never inside one.
@@ -358,8 +356,7 @@ namespace MaintenanceViewer
                   Modules.DatabaseService.LoadImages(test);
                   // Machine parameter 1 is fetched for every record; its label goes into each
                   // exported test.
-                  int mId = 1;
-                  MachineParameter machineParameter = Modules.DatabaseService.GetMachineParameter(mId);
+                  MachineParameter machineParameter = Modules.DatabaseService.GetMachineParameter(1);
                   ExportHelper.ExportTest(test, config, machineParameter.Label, true);
                   i++;
                   // Percent of records done, e.g. 3 of 8 gives (int)(100 * 3 / 8) = 37; d is never
@@ -409,8 +406,7 @@ namespace MaintenanceViewer
             IsWorkInProgress = true;
             butBatchImport.Text = LabelStopImport;
             this.SwitchingControl.DisableSwitch();
-            Progress<int> p = new Progress<int>(value => { progressBar.Value = value; });
-            IProgress<int> progress = p;
+            IProgress<int> progress = new Progress<int>(value => { progressBar.Value = value; });
             Task.Factory.StartNew(() =>
             {
               string currentId = "";
